@@ -134,7 +134,7 @@ public class BridgeManager_Caltavo : MonoBehaviour
             // moment; any that is absent is skipped.
             case (int)keyConstant_Caltavo.productName.ALL_FEATURE_UNLOCK:
 
-                    PlayerPrefs.SetInt("UnlockEveryThing", 0);
+                    PlayerPrefs.SetInt("UnlockEveryThing", 1);
 
                     if (UI_ArsenalManagerUI.instance)
                     {
@@ -207,10 +207,9 @@ public class BridgeManager_Caltavo : MonoBehaviour
                     // now is handled as expired.
                     if (((DateTime)JsonUtility.FromJson<GameData.JsonDateTime>(GameDataHandler.Instance.GameData.SubScriptionExpiryDate)).CompareTo(PluginManager.Instance.CurrentDateTime) > 0)
                     {
-                        // lastBenfitGivenDate is parsed here without an empty check. Only the
-                        // day-of-month numbers are compared, e.g. the 5th against the 6th allows a
-                        // benefit.
-                        if (((DateTime)JsonUtility.FromJson<GameData.JsonDateTime>(GameDataHandler.Instance.GameData.lastBenfitGivenDate)).Day != PluginManager.Instance.CurrentDateTime.Day)
+                        // lastBenfitGivenDate is parsed here without an empty check. The calendar
+                        // dates are compared, so one benefit is given per day.
+                        if (((DateTime)JsonUtility.FromJson<GameData.JsonDateTime>(GameDataHandler.Instance.GameData.lastBenfitGivenDate)).Date != PluginManager.Instance.CurrentDateTime.Date)
                         {
                             Weekly_Subscription_DailyBenifit();
                         }
@@ -223,7 +222,7 @@ public class BridgeManager_Caltavo : MonoBehaviour
                 case 2: //Monthly
                     if (((DateTime)JsonUtility.FromJson<GameData.JsonDateTime>(GameDataHandler.Instance.GameData.SubScriptionExpiryDate)).CompareTo(PluginManager.Instance.CurrentDateTime) > 0)
                     {
-                        if (((DateTime)JsonUtility.FromJson<GameData.JsonDateTime>(GameDataHandler.Instance.GameData.lastBenfitGivenDate)).Day != PluginManager.Instance.CurrentDateTime.Day)
+                        if (((DateTime)JsonUtility.FromJson<GameData.JsonDateTime>(GameDataHandler.Instance.GameData.lastBenfitGivenDate)).Date != PluginManager.Instance.CurrentDateTime.Date)
                         {
                             Monthly_Subscription_DailyBenifit();
                         }
@@ -236,7 +235,7 @@ public class BridgeManager_Caltavo : MonoBehaviour
                 case 3: //Yearly
                     if (((DateTime)JsonUtility.FromJson<GameData.JsonDateTime>(GameDataHandler.Instance.GameData.SubScriptionExpiryDate)).CompareTo(PluginManager.Instance.CurrentDateTime) > 0)
                     {
-                        if (((DateTime)JsonUtility.FromJson<GameData.JsonDateTime>(GameDataHandler.Instance.GameData.lastBenfitGivenDate)).Day != PluginManager.Instance.CurrentDateTime.Day)
+                        if (((DateTime)JsonUtility.FromJson<GameData.JsonDateTime>(GameDataHandler.Instance.GameData.lastBenfitGivenDate)).Date != PluginManager.Instance.CurrentDateTime.Date)
                         {
                             Yearly_Subscription_DailyBenifit();
                         }

@@ -248,11 +248,10 @@ public class MenuHandler : MonoBehaviour
 
 	public void UnlockAllLevels()
 	{
-		// The loop bounds come from one UI's levelManager while the groups are read from
-		// UI_BattleUI's, so both must expose the same group count.
+		// Each loop reads its groups from the same UI's levelManager that bounds it.
 		for (int i = 0; i < Cyvotor_ComponentSingletonObject<UI_HuntUI>.instance.levelManager.groupCount; i++)
 		{
-			GameLevelGroup group = Cyvotor_ComponentSingletonObject<UI_BattleUI>.instance.levelManager.GetGroup(i);
+			GameLevelGroup group = Cyvotor_ComponentSingletonObject<UI_HuntUI>.instance.levelManager.GetGroup(i);
 			for (int j = 0; j < group.levelCount; j++)
 			{
 				GameLevel level = group.GetLevel(j);
@@ -261,7 +260,7 @@ public class MenuHandler : MonoBehaviour
 		}
 		for (int k = 0; k < Cyvotor_ComponentSingletonObject<UI_GameLevelListUI>.instance.levelManager.groupCount; k++)
 		{
-			GameLevelGroup group2 = Cyvotor_ComponentSingletonObject<UI_BattleUI>.instance.levelManager.GetGroup(k);
+			GameLevelGroup group2 = Cyvotor_ComponentSingletonObject<UI_GameLevelListUI>.instance.levelManager.GetGroup(k);
 			for (int l = 0; l < group2.levelCount; l++)
 			{
 				GameLevel level2 = group2.GetLevel(l);

@@ -49,15 +49,17 @@ public class UI_Hunt_LevelUI : MonoBehaviour
     /// <summary>
     /// N is the 1-based level number (levelID + 1). AnimalImageObj needs at least five children,
     /// and each child that gets a sprite needs an Image. Only 1 to 24 are handled. Any other N
-    /// leaves the sprites and active states from the previous call unchanged.
+    /// leaves the sprites from the previous call unchanged.
     /// </summary>
     public void SetAnimalImg(int N)
     {
         // The position is set on every call, whatever N is, including values that hit the default
         // case.
         AnimalImageObj.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(-350, 0);
-        // No case sets a child active again. A child hidden by an earlier call on this reused
-        // entry stays hidden when a later level lists more animals.
+        // The five children are shown first, so a child hidden by an earlier call on this reused
+        // entry shows again when a later level lists more animals.
+        for (int i = 0; i < 5; i++)
+            AnimalImageObj.transform.GetChild(i).gameObject.SetActive(true);
         switch (N)
         {
             case 1:

@@ -19,7 +19,7 @@ public class UI_LevelCompleteUI : Jun_ComponentSingletonObject<UI_LevelCompleteU
     public GameObject UnlockAllGuns;
     public Sprite[] starLevelIcon;
     public Jun_AudioSetting completeAudio;
-    private int Count;
+    private static int Count;
 
     // Use this for initialization
     void Start()
@@ -51,9 +51,9 @@ public class UI_LevelCompleteUI : Jun_ComponentSingletonObject<UI_LevelCompleteU
 				starLevelImage.sprite = starLevelIcon [specImageStar];
 			} 
 
-                // Count is per instance and not saved, so it restarts whenever the scene reloads.
+                // Count is static, as UI_LevelLoseUI.LFcount is, so it carries over scene reloads.
                 Count++;
-            // Fires on the 3rd, 6th, 9th win shown by this instance.
+            // Fires on the 3rd, 6th, 9th win shown since the game started.
             if (Count % 3 == 0)
             {
                 PluginManager.Instance.UnlockAchievment("YOUR_ACHIEVEMENT_ID");

@@ -15,9 +15,6 @@ public class UI_PauseUI : Jun_ComponentSingletonObject<UI_PauseUI>
     {
         mainButton.SetNewListener(mainButton_OnClick);
         restartButton.SetNewListener(restartButton_OnClick);
-
-        // The pause page is logged at Start, before the menu is first shown.
-        PluginManager.Instance.SetReachedPage(AnalyticsHandler_CaltaVo.Page.PausePage);
         Hide();
     }
 
@@ -25,6 +22,7 @@ public class UI_PauseUI : Jun_ComponentSingletonObject<UI_PauseUI>
     {
         base.Show();
         Time.timeScale = 0;
+        PluginManager.Instance.SetReachedPage(AnalyticsHandler_CaltaVo.Page.PausePage);
     }
     /// <summary>
     /// Every path that closes the menu resumes time, including the restart button, which only
