@@ -382,7 +382,7 @@ public class BridgeManager_Caltavo : MonoBehaviour
         switch (PluginManager.Instance.RewardPlacement)
         {
             case RewardType_CaltaVo.Revive:
-
+                    UI_LevelLoseUI.instance.RewardedVideo();
                     break;
 
             case RewardType_CaltaVo.DoubleReward:

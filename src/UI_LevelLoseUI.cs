@@ -112,9 +112,10 @@ public class UI_LevelLoseUI : Jun_ComponentSingletonObject<UI_LevelLoseUI>
 
     private void watchVideoButton_OnClick(GameObject go)
     {
+        PluginManager.Instance.ShowRewardedVideoAd(0, RewardType_CaltaVo.Revive);
     }
 
-    void RewardedVideo()
+    public void RewardedVideo()
     {
         GetReward();
     }

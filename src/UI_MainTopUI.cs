@@ -29,6 +29,7 @@ public class UI_MainTopUI : MonoBehaviour {
 
 		// SetNewListener runs every frame, so the handler is reset each frame.
 		moreCoinButton.SetNewListener(moreCoinButton_OnClick);
+		settingButton.SetNewListener(settingButton_OnClick);
 	}
 
 	private void moreCoinButton_OnClick(GameObject go)

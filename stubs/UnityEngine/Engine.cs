@@ -1,0 +1,82 @@
+// Stand-in for the Unity engine (Time, Input, Screen, Application, Debug), written for this project.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+    public static class Time
+    {
+        public static float time, deltaTime, unscaledDeltaTime, unscaledTime;
+        public static float timeScale = 1;
+        public static int frameCount;
+    }
+
+    public enum KeyCode
+    {
+        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
+        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+        UpArrow = 273, DownArrow, RightArrow, LeftArrow,
+        Mouse0 = 323, Mouse1, Mouse2
+    }
+
+    public static class Input
+    {
+        static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
+        static readonly bool[] held = new bool[3], mDown = new bool[3], mUp = new bool[3];
+        public static Vector3 mousePosition;
+
+        public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
+        public static bool GetKey(KeyCode key) { return down.Contains(key); }
+        public static bool GetMouseButton(int button) { return held[button]; }
+        public static bool GetMouseButtonDown(int button) { return mDown[button]; }
+        public static bool GetMouseButtonUp(int button) { return mUp[button]; }
+
+        /// <summary>Host: the key is down during the next frame.</summary>
+        public static void PressKey(KeyCode key) { down.Add(key); }
+        /// <summary>Host: presses or releases a mouse button (down/up flags last one frame).</summary>
+        public static void SetMouseButton(int button, bool pressed)
+        {
+            if (held[button] == pressed) return;
+            held[button] = pressed;
+            if (pressed) mDown[button] = true; else mUp[button] = true;
+        }
+        internal static void EndFrame() { down.Clear(); Array.Clear(mDown); Array.Clear(mUp); }
+        internal static void Reset() { EndFrame(); Array.Clear(held); mousePosition = Vector3.zero; }
+    }
+
+    public static class Screen
+    {
+        public static int width = 1920, height = 1080;
+    }
+
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+
+    public static class Application
+    {
+        static string dataPath;
+        /// <summary>From env GAME_DATA_PATH, else ./GameSaveData; settable by the host; created on read.</summary>
+        public static string persistentDataPath
+        {
+            get
+            {
+                if (dataPath == null) dataPath = Path.GetFullPath(Environment.GetEnvironmentVariable("GAME_DATA_PATH") ?? "GameSaveData");
+                Directory.CreateDirectory(dataPath);
+                return dataPath;
+            }
+            set { dataPath = value == null ? null : Path.GetFullPath(value); }
+        }
+        public static bool isPlaying { get { return true; } }
+        public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        public static void OpenURL(string url) { EngineHost.Print("[url] " + url); }
+    }
+
+    public static class Debug
+    {
+        public static void Log(object message) { EngineHost.Print(message == null ? "Null" : message.ToString()); }
+        public static void LogWarning(object message) { EngineHost.Print("[warning] " + message); }
+        public static void LogError(object message) { EngineHost.Print("[error] " + message); }
+        public static void LogException(Exception e) { EngineHost.Print("[exception] " + e); }
+    }
+}

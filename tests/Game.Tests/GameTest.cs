@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The scripts share static singletons and saved data, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Base of the tests: each starts from empty saved data, boots the example host's start screen and
+/// plays through typed commands, as a player would.
+/// </summary>
+public abstract class GameTest
+{
+    static GameTest()
+    {
+        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "GameTests-" + Environment.ProcessId);
+    }
+
+    protected GameTest()
+    {
+        PlayerPrefs.DeleteAll();
+        File.Delete(GameConstants_CaltaVo.LocalGameDataPath);
+        ExampleHost.Boot();
+    }
+
+    /// <summary>Runs typed commands, each followed by a frame, as the host's standard input does.</summary>
+    protected static void Do(params string[] commands)
+    {
+        foreach (string command in commands)
+            ExampleHost.Execute(command);
+    }
+
+    protected static bool Printed(string text)
+    {
+        return EngineHost.Printed.Any(line => line.Contains(text));
+    }
+
+    protected static T Find<T>(string name) where T : Component
+    {
+        return EngineHost.Find(name).GetComponent<T>();
+    }
+}
