@@ -44,9 +44,10 @@ public static partial class ExampleHost
             switch (cmd)
             {
                 case "tap" when go != null: Tap(go); break;
-                case "call" when go != null && w.Length > 2: Call(go, w[2], w.Length > 3 ? w[3] : null); break;
-                case "type" when go != null: go.GetComponentInChildren<Text>().text = Rest(line, 2); break;
+                case "call" when go != null && w.Length > 2: Call(go, w[2], w.Skip(3).ToArray()); break;
+                case "type" when go != null: TypeInto(go, Rest(line, 2)); break;
                 case "set" when go != null && w.Length > 2: Set(go, w[2]); break;
+                case "show" when go != null && !go.activeInHierarchy: EngineHost.Print(go.name + " is not shown"); break;
                 case "show": Show(go != null ? go.transform : Find("Canvas").transform, ""); break;
                 case "key" when w.Length > 1: Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1], true)); break;
                 case "point" when w.Length > 2: Input.mousePosition = new Vector3(Num(w[1]), Num(w[2]), 0); break;
@@ -54,13 +55,15 @@ public static partial class ExampleHost
                 case "release": Input.SetMouseButton(0, false); break;
                 case "wait" when w.Length > 1: EngineHost.Run(Num(w[1])); break;
                 default:
-                    EngineHost.Print("unknown command: " + line.Trim() + " (tap NAME, call NAME METHOD [ARG], type NAME TEXT, key KEY, point X Y, press, release, wait SECONDS, set NAME VALUE, show [NAME], quit)");
+                    EngineHost.Print("unknown command: " + line.Trim() + " (tap NAME, call NAME METHOD [ARGS], type NAME TEXT, key KEY, point X Y, press, release, wait SECONDS, set NAME VALUE, show [NAME], quit)");
                     return true;
             }
         }
-        catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException)
+        catch (Exception e)
         {
-            EngineHost.Print("bad argument: " + e.Message);
+            // As the engine reports a script's exception and goes on.
+            Exception x = e is TargetInvocationException && e.InnerException != null ? e.InnerException : e;
+            EngineHost.Print("[exception] " + x.GetType().Name + ": " + x.Message);
         }
         EngineHost.Step();
         return true;
@@ -103,21 +106,30 @@ public static partial class ExampleHost
     }
 
     /// <summary>A public method of a component on the object, as a button wired in the editor calls it.</summary>
-    static void Call(GameObject go, string method, string arg)
+    static void Call(GameObject go, string method, string[] args)
     {
         foreach (Component c in go.GetComponents<Component>())
         {
             MethodInfo m = c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
-                .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
+                .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
             if (m == null)
                 continue;
-            object[] args = arg == null ? new object[0] : new[] { Parse(arg, m.GetParameters()[0].ParameterType) };
-            object result = m.Invoke(c, args);
+            object result = m.Invoke(c, m.GetParameters().Select((p, i) => Parse(args[i], p.ParameterType)).ToArray());
             if (result != null)
                 EngineHost.Print(method + ": " + result);
             return;
         }
-        EngineHost.Print("no method " + method + " on " + go.name);
+        EngineHost.Print("no method " + method + " with " + args.Length + " argument(s) on " + go.name);
+    }
+
+    /// <summary>Typing into a field: the Text on or under the object.</summary>
+    static void TypeInto(GameObject go, string text)
+    {
+        Text field = go.GetComponentInChildren<Text>(true);
+        if (field == null)
+            EngineHost.Print("no text under " + go.name);
+        else
+            field.text = text;
     }
 
     /// <summary>Sets a toggle or dropdown as the player would, which raises its onValueChanged.</summary>

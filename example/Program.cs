@@ -6,7 +6,7 @@ public static class Program
     public static void Main()
     {
         ExampleHost.Boot();
-        Console.WriteLine("Type commands (tap NAME, call NAME METHOD [ARG], type NAME TEXT, key KEY, point X Y, press, release, wait SECONDS, set NAME VALUE, show [NAME], quit). Try: show");
+        Console.WriteLine("Type commands (tap NAME, call NAME METHOD [ARGS], type NAME TEXT, key KEY, point X Y, press, release, wait SECONDS, set NAME VALUE, show [NAME], quit). Try: show");
         string line;
         while ((line = Console.ReadLine()) != null)
         {

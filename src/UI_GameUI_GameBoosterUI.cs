@@ -11,10 +11,7 @@ public class UI_GameUI_GameBoosterUI : MonoBehaviour
         string key = "Booster_" + booster.type;
         int count = PlayerPrefs.GetInt(key);
         if (count <= 0)
-        {
-            PluginManager.Instance.ShowToast("No " + booster.type + " left");
             return false;
-        }
         PlayerPrefs.SetInt(key, count - 1);
         switch (booster.type)
         {
