@@ -103,7 +103,7 @@ public static partial class ExampleHost
     {
         foreach (FieldInfo f in target.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
         {
-            if (f.DeclaringType.Namespace != null || f.IsInitOnly || f.IsNotSerialized || f.GetValue(target) != null)
+            if (f.DeclaringType.Namespace != null || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute)) || f.GetValue(target) != null)
                 continue;
             Type t = f.FieldType;
             if (t.IsArray)

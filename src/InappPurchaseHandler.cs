@@ -35,9 +35,9 @@ public class InappPurchaseHandler : MonoBehaviour
         {
             ProductType type = i <= (int)keyConstant_Caltavo.productName.Coins_15000 ? ProductType.Consumable : ProductType.NonConsumable;
             string title = ((keyConstant_Caltavo.productName)i).ToString();
-            products[InAppProducts[i]] = TestStore.AddProduct(InAppProducts[i], type, (decimal)prices[i], title);
+            products[InAppProducts[i]] = BillingStore.AddProduct(InAppProducts[i], type, (decimal)prices[i], title);
             if (!string.IsNullOrEmpty(DisCountInAppProducts[i]))
-                products[DisCountInAppProducts[i]] = TestStore.AddProduct(DisCountInAppProducts[i], type, (decimal)disCountPrices[i], title);
+                products[DisCountInAppProducts[i]] = BillingStore.AddProduct(DisCountInAppProducts[i], type, (decimal)disCountPrices[i], title);
         }
     }
 
@@ -51,7 +51,7 @@ public class InappPurchaseHandler : MonoBehaviour
     /// <summary>A paid purchase is applied by BridgeManager_Caltavo and tracked; an unpaid one only shows a toast.</summary>
     public void BuyProduct(int index, PluginManager.InAppPriceType priceType)
     {
-        TestStore.InitiatePurchase(GetProduct(index, priceType), (product, paid) =>
+        BillingStore.InitiatePurchase(GetProduct(index, priceType), (product, paid) =>
         {
             if (!paid)
             {

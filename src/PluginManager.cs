@@ -63,7 +63,6 @@ public class PluginManager : MonoBehaviour
         AndroidJavaClass toastClass = new AndroidJavaClass("android.widget.Toast");
         // 0 is Toast.LENGTH_SHORT.
         toastClass.CallStatic<AndroidJavaObject>("makeText", activity, text, 0).Call("show");
-        EngineHost.Print("[toast] " + text);
     }
     #endregion
 

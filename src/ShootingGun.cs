@@ -1,5 +1,5 @@
 /// <summary>
-/// A gun: its power raises the score of a hit.
+/// A gun and its power, shown in the upgrades screen.
 /// </summary>
 public class ShootingGun : ShootingItem
 {

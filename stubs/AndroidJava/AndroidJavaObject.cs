@@ -33,16 +33,6 @@ namespace UnityEngine
             EngineHost.Print("[java] " + Format(javaName + "." + methodName, args));
         }
 
-        public T Call<T>(string methodName, params object[] args)
-        {
-            return Answer<T>(Format(javaName + "." + methodName, args));
-        }
-
-        public void CallStatic(string methodName, params object[] args)
-        {
-            EngineHost.Print("[java] " + Format(javaName + "." + methodName, args));
-        }
-
         public T CallStatic<T>(string methodName, params object[] args)
         {
             return Answer<T>(Format(javaName + "." + methodName, args));

@@ -15,7 +15,7 @@ namespace Fabric.Answers
             get { return sharedInstance ?? (sharedInstance = new AnswersSharedInstanceJavaObject()); }
         }
 
-        public static void LogCustom(string eventName, Dictionary<string, object> customAttributes = null)
+        public static void LogCustom(string eventName, Dictionary<string, object> customAttributes)
         {
             var e = new AnswersEventInstanceJavaObject("CustomEvent", eventName);
             if (customAttributes != null)
@@ -24,8 +24,8 @@ namespace Fabric.Answers
             Shared.Log("logCustom", e);
         }
 
-        public static void LogPurchase(decimal? price = null, string currency = null, bool? success = null,
-                                       string itemName = null, string itemType = null, string itemId = null)
+        public static void LogPurchase(decimal? price, string currency, bool? success,
+                                       string itemName, string itemType, string itemId)
         {
             var e = new AnswersEventInstanceJavaObject("PurchaseEvent");
             if (price != null)

@@ -20,12 +20,9 @@ namespace Facebook.Unity
             public string Error { get { return null; } }
         }
 
-        public static bool IsLoggedIn { get; private set; }
-
         public static void LogInWithReadPermissions(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
         {
             UnityEngine.EngineHost.Print("[facebook] login with read permissions " + string.Join(", ", permissions));
-            IsLoggedIn = true;
             callback(new LoginResult());
         }
     }

@@ -1,12 +1,11 @@
 // Stand-in for Unity IAP (UnityEngine.Purchasing): products with their store metadata and a small
 // billing store. No store is reachable here, so every purchase answers unpaid (failed) unless a test
-// itself sets TestStore.PayNextPurchases.
+// itself sets BillingStore.PayNextPurchases.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine.Purchasing
 {
-    public enum ProductType { Consumable, NonConsumable, Subscription }
+    public enum ProductType { Consumable, NonConsumable }
 
     public class ProductMetadata
     {
@@ -31,7 +30,7 @@ namespace UnityEngine.Purchasing
     }
 
     /// <summary>The billing stand-in: knows the products it was given and answers each purchase.</summary>
-    public static class TestStore
+    public static class BillingStore
     {
         /// <summary>Only tests set this; while false every purchase fails.</summary>
         public static bool PayNextPurchases;
@@ -57,7 +56,7 @@ namespace UnityEngine.Purchasing
             bool paid = PayNextPurchases;
             EngineHost.Print("[billing] purchase " + product.definition.id + " " + product.metadata.localizedPriceString + ": " + (paid ? "paid" : "failed (unpaid)"));
             if (paid)
-                product.receipt = "{\"Store\":\"TestStore\",\"TransactionID\":\"order-" + (++orderCount) + "\",\"Payload\":\"" + product.definition.id + "\"}";
+                product.receipt = "{\"Store\":\"BillingStore\",\"TransactionID\":\"order-" + (++orderCount) + "\",\"Payload\":\"" + product.definition.id + "\"}";
             onResult(product, paid);
         }
     }

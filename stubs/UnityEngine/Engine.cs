@@ -7,19 +7,11 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public static float time, deltaTime, unscaledDeltaTime, unscaledTime;
+        public static float time, deltaTime;
         public static float timeScale = 1;
-        public static int frameCount;
     }
 
-    public enum KeyCode
-    {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        UpArrow = 273, DownArrow, RightArrow, LeftArrow,
-        Mouse0 = 323, Mouse1, Mouse2
-    }
+    public enum KeyCode { Space = 32, X = 120 }
 
     public static class Input
     {
@@ -28,8 +20,6 @@ namespace UnityEngine
         public static Vector3 mousePosition;
 
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-        public static bool GetKey(KeyCode key) { return down.Contains(key); }
-        public static bool GetMouseButton(int button) { return held[button]; }
         public static bool GetMouseButtonDown(int button) { return mDown[button]; }
         public static bool GetMouseButtonUp(int button) { return mUp[button]; }
 
@@ -51,7 +41,7 @@ namespace UnityEngine
         public static int width = 1920, height = 1080;
     }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {
@@ -75,8 +65,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { EngineHost.Print(message == null ? "Null" : message.ToString()); }
-        public static void LogWarning(object message) { EngineHost.Print("[warning] " + message); }
         public static void LogError(object message) { EngineHost.Print("[error] " + message); }
-        public static void LogException(Exception e) { EngineHost.Print("[exception] " + e); }
     }
 }

@@ -50,17 +50,14 @@ namespace UnityEngine
             if (pendingScene != null && !inStep) { var s = pendingScene; pendingScene = null; LoadScene(s); }
         }
 
-        /// <summary>One frame: Start, Update, due Invokes, LateUpdate, layout, then a pending scene load.</summary>
+        /// <summary>One frame: Start, Update, due Invokes, layout, then a pending scene load.</summary>
         public static void Step(float seconds = 1 / 30f)
         {
             inStep = true;
             try
             {
-                Time.unscaledDeltaTime = seconds;
-                Time.unscaledTime += seconds;
                 Time.deltaTime = seconds * Time.timeScale;
                 Time.time += Time.deltaTime;
-                Time.frameCount++;
                 for (int pass = 0; pass < 10; pass++)
                 {
                     var starts = Live(c => c.on && !c.started && c is MonoBehaviour);
@@ -77,7 +74,6 @@ namespace UnityEngine
                         if (m == null) Debug.LogError("Trying to Invoke method: " + i.c.GetType().Name + "." + i.m + " couldn't be called.");
                         else Call(i.c, m);
                     }
-                foreach (var c in Live(c => c.on && c.started && Find(c.GetType(), "LateUpdate") != null)) if (c.on) Send(c, "LateUpdate");
                 foreach (var l in dirty.ToArray())
                 {
                     dirty.Remove(l);
@@ -107,7 +103,7 @@ namespace UnityEngine
             foreach (var g in objects.ToArray()) if (!g.destroyed && g.transform.parent == null) DestroyObject(g);
             objects.Clear(); invokes.Clear(); dirty.Clear(); Printed.Clear();
             pendingScene = null; activeScene = "";
-            Time.time = Time.deltaTime = Time.unscaledDeltaTime = Time.unscaledTime = 0; Time.frameCount = 0; Time.timeScale = 1;
+            Time.time = Time.deltaTime = 0; Time.timeScale = 1;
             Input.Reset();
             AudioListener.volume = 1;
             Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
@@ -223,7 +219,6 @@ namespace UnityEngine
             if (o is Component c)
             {
                 if (c.on) { c.on = false; Send(c, "OnDisable"); }
-                if (c.awoken) Send(c, "OnDestroy");
                 c.destroyed = true;
                 c.go.comps.Remove(c);
                 return;
@@ -232,7 +227,7 @@ namespace UnityEngine
             var all = Subtree(g, new List<GameObject>());
             foreach (var x in all) x.dying = true;
             foreach (var x in all) foreach (var k in x.comps.ToArray()) if (k.on) { k.on = false; Send(k, "OnDisable"); }
-            foreach (var x in all) foreach (var k in x.comps.ToArray()) { if (k.awoken) Send(k, "OnDestroy"); k.destroyed = true; }
+            foreach (var x in all) foreach (var k in x.comps) k.destroyed = true;
             foreach (var x in all) { x.destroyed = true; objects.Remove(x); }
             var p = g.rt.parentT;
             if (p != null) { p.children.Remove(g.rt); g.rt.parentT = null; ChildrenChanged(p); }

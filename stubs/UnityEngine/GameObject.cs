@@ -12,15 +12,13 @@ namespace UnityEngine
         /// <summary>An asset (prefab): gets no messages and survives scene loads.</summary>
         public bool isPrefab;
 
-        public GameObject() : this("New Game Object") { }
-        public GameObject(string name, params Type[] components)
+        public GameObject(string name)
         {
             objName = name;
             rt = new RectTransform();
             rt.go = this;
             comps.Add(rt);
             EngineHost.objects.Add(this);
-            foreach (var t in components) AddComponent(t);
         }
 
         internal bool IsAsset { get { for (Transform t = rt; t != null; t = t.parentT) if (t.go.isPrefab) return true; return false; } }
@@ -63,7 +61,7 @@ namespace UnityEngine
             var a = GetComponentsInChildren<T>(includeInactive);
             return a.Length > 0 ? a[0] : default(T);
         }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             var r = new List<T>();
             Collect(this, includeInactive, r);
@@ -93,10 +91,8 @@ namespace UnityEngine
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go.rt; } }
         public T GetComponent<T>() { return go.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return go.GetComponent(type); }
-        public T[] GetComponents<T>() { return go.GetComponents<T>(); }
         public T GetComponentInChildren<T>(bool includeInactive = false) { return go.GetComponentInChildren<T>(includeInactive); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
+        public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
         public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
     }
 
@@ -114,9 +110,6 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         public void Invoke(string methodName, float time) { EngineHost.AddInvoke(this, methodName, time); }
-        public void CancelInvoke() { EngineHost.invokes.RemoveAll(i => i.c == this); }
         public void CancelInvoke(string methodName) { EngineHost.invokes.RemoveAll(i => i.c == this && i.m == methodName); }
-        public bool IsInvoking(string methodName) { return EngineHost.invokes.Exists(i => i.c == this && i.m == methodName); }
-        public static void print(object message) { Debug.Log(message); }
     }
 }

@@ -18,7 +18,6 @@ namespace UnityEngine
             get { return this is Component c ? (c.go != null ? c.go.objName : "") : objName; }
             set { if (this is Component c) { if (c.go != null) c.go.objName = value; } else objName = value; }
         }
-        public int GetInstanceID() { return id; }
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
         static bool IsNull(Object o) { return (object)o == null || o.destroyed; }
@@ -33,8 +32,6 @@ namespace UnityEngine
         public override int GetHashCode() { return id; }
 
         public static void Destroy(Object obj) { EngineHost.DestroyObject(obj); }
-        public static void Destroy(Object obj, float t) { EngineHost.DestroyObject(obj); }
-        public static void DestroyImmediate(Object obj) { EngineHost.DestroyObject(obj); }
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject g = target is Component c ? c.gameObject : target as GameObject;
@@ -60,7 +57,6 @@ namespace UnityEngine
             return r.ToArray();
         }
 
-        public static T Instantiate<T>(T original) where T : Object { return Instantiate(original, null, false); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return Instantiate(original, parent, false); }
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
         {
@@ -148,12 +144,6 @@ namespace UnityEngine
             }
             return false;
         }
-    }
-
-    public class ScriptableObject : Object
-    {
-        public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
-        public static ScriptableObject CreateInstance(Type type) { return (ScriptableObject)Activator.CreateInstance(type, true); }
     }
 
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }

@@ -15,7 +15,6 @@ namespace UnityEngine
         class Store
         {
             public Dictionary<string, int> ints = new Dictionary<string, int>();
-            public Dictionary<string, float> floats = new Dictionary<string, float>();
             public Dictionary<string, string> strings = new Dictionary<string, string>();
         }
         static Store store;
@@ -37,18 +36,14 @@ namespace UnityEngine
             }
         }
         static void Write() { File.WriteAllText(FilePath, JsonSerializer.Serialize(S, opts)); }
-        static void Remove(string key) { S.ints.Remove(key); S.floats.Remove(key); S.strings.Remove(key); }
+        static void Remove(string key) { S.ints.Remove(key); S.strings.Remove(key); }
 
-        public static int GetInt(string key, int defaultValue = 0) { int v; return S.ints.TryGetValue(key, out v) ? v : defaultValue; }
-        public static float GetFloat(string key, float defaultValue = 0) { float v; return S.floats.TryGetValue(key, out v) ? v : defaultValue; }
+        public static int GetInt(string key) { int v; return S.ints.TryGetValue(key, out v) ? v : 0; }
         public static string GetString(string key, string defaultValue = "") { string v; return S.strings.TryGetValue(key, out v) ? v : defaultValue; }
         public static void SetInt(string key, int value) { Remove(key); S.ints[key] = value; Write(); }
-        public static void SetFloat(string key, float value) { Remove(key); S.floats[key] = value; Write(); }
         public static void SetString(string key, string value) { Remove(key); S.strings[key] = value ?? ""; Write(); }
-        public static bool HasKey(string key) { return S.ints.ContainsKey(key) || S.floats.ContainsKey(key) || S.strings.ContainsKey(key); }
-        public static void DeleteKey(string key) { Remove(key); Write(); }
+        public static bool HasKey(string key) { return S.ints.ContainsKey(key) || S.strings.ContainsKey(key); }
         public static void DeleteAll() { store = new Store(); loadedFrom = FilePath; Write(); }
-        public static void Save() { Write(); }
     }
 
     /// <summary>Public fields only, as Unity's JsonUtility; enums as numbers.</summary>

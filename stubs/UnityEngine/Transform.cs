@@ -18,7 +18,7 @@ namespace UnityEngine
             get { return parentT == null ? localPos : parentT.position + localPos; }
             set { localPos = parentT == null ? value : value - parentT.position; }
         }
-        public Vector3 localEulerAngles { get { return localEuler; } set { localEuler = value; } }
+        public Vector3 localEulerAngles { set { localEuler = value; } }
         public Vector3 eulerAngles
         {
             get { return parentT == null ? localEuler : parentT.eulerAngles + localEuler; }
@@ -30,7 +30,6 @@ namespace UnityEngine
         public Transform GetChild(int index) { return children[index]; }
         public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
 
-        public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (p == parentT) return;
@@ -46,19 +45,6 @@ namespace UnityEngine
             EngineHost.Sync(go);
         }
 
-        public Transform Find(string n)
-        {
-            var t = this;
-            foreach (var part in n.Split('/'))
-            {
-                Transform hit = null;
-                foreach (var c in t.children) if (c.go.objName == part) { hit = c; break; }
-                if (hit == null) return null;
-                t = hit;
-            }
-            return t;
-        }
-        public int GetSiblingIndex() { return parentT == null ? 0 : parentT.children.IndexOf(this); }
         public void SetSiblingIndex(int index)
         {
             if (parentT == null) return;
@@ -67,17 +53,12 @@ namespace UnityEngine
             l.Insert(Mathf.Clamp(index, 0, l.Count), this);
         }
         public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
     }
 
     public sealed class RectTransform : Transform
     {
         public Vector2 sizeDelta = new Vector2(100, 100);
-        public Vector2 anchoredPosition
-        {
-            get { return new Vector2(localPos.x, localPos.y); }
-            set { localPos = new Vector3(value.x, value.y, localPos.z); }
-        }
+        public Vector2 anchoredPosition { set { localPos = new Vector3(value.x, value.y, localPos.z); } }
         public Rect rect { get { return new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y); } }
     }
 }

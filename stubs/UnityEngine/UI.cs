@@ -16,7 +16,6 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> calls = new List<UnityAction>();
         public void AddListener(UnityAction call) { calls.Add(call); }
-        public void RemoveListener(UnityAction call) { calls.Remove(call); }
         public void RemoveAllListeners() { calls.Clear(); }
         public void Invoke() { foreach (var c in calls.ToArray()) c(); }
     }
@@ -25,8 +24,6 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) { calls.Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { calls.Remove(call); }
-        public void RemoveAllListeners() { calls.Clear(); }
         public void Invoke(T0 arg0) { foreach (var c in calls.ToArray()) c(arg0); }
     }
 }
@@ -35,11 +32,7 @@ namespace UnityEngine.EventSystems
 {
     public abstract class UIBehaviour : MonoBehaviour
     {
-        protected virtual void Awake() { }
-        protected virtual void OnEnable() { }
         protected virtual void Start() { }
-        protected virtual void OnDisable() { }
-        protected virtual void OnDestroy() { }
     }
 }
 
@@ -83,7 +76,6 @@ namespace UnityEngine.UI
         public SliderEvent onValueChanged = new SliderEvent();
         public float value
         {
-            get { return m_Value; }
             set { value = Mathf.Clamp(value, minValue, maxValue); if (m_Value == value) return; m_Value = value; onValueChanged.Invoke(value); }
         }
     }
@@ -106,11 +98,7 @@ namespace UnityEngine.UI
         public class OptionData
         {
             public string text;
-            public Sprite image;
-            public OptionData() { }
             public OptionData(string text) { this.text = text; }
-            public OptionData(Sprite image) { this.image = image; }
-            public OptionData(string text, Sprite image) { this.text = text; this.image = image; }
         }
         public class DropdownEvent : UnityEvent<int> { }
         public List<OptionData> options = new List<OptionData>();
@@ -130,7 +118,7 @@ namespace UnityEngine.UI
 
     public abstract class LayoutGroup : UIBehaviour
     {
-        protected override void OnEnable() { base.OnEnable(); SetDirty(); }
+        protected virtual void OnEnable() { SetDirty(); }
         protected virtual void OnTransformChildrenChanged() { SetDirty(); }
         protected void SetDirty() { EngineHost.MarkLayout(this); }
         public virtual void CalculateLayoutInputHorizontal() { }

@@ -6,8 +6,8 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-    public enum EaseType { linear, easeOutExpo, easeOutBack, easeOutBounce }
-    public enum LoopType { none, loop, pingPong }
+    public enum EaseType { easeOutExpo, easeOutBack, easeOutBounce }
+    public enum LoopType { loop }
 
     public static Hashtable Hash(params object[] args)
     {
@@ -35,5 +35,4 @@ public class iTween : MonoBehaviour
     public static void ScaleFrom(GameObject target, Hashtable args) { }
     public static void PunchScale(GameObject target, Hashtable args) { }
     public static void Stop(string type) { }
-    public static void Stop(GameObject target) { }
 }

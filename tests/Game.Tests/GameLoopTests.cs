@@ -93,8 +93,10 @@ public class GameLoopTests : GameTest
     public void PauseStopsTimeResumesAndGoesToMain()
     {
         Play();
+        Assert.False(Printed("design PausePage"));
         Do("tap PauseButton");
         Assert.Equal(0, Time.timeScale);
+        Assert.True(Printed("design PausePage"));
         Do("tap ResumeButton");
         Assert.Equal(1, Time.timeScale);
         Assert.False(Shown("PauseMenu"));
@@ -126,6 +128,20 @@ public class GameLoopTests : GameTest
         Assert.Equal("Level", SceneManager.GetActiveScene().name);
         Assert.Same(first.GetNextLevel(), GameController.gameLevelPrefab);
         Assert.True(GameController.gameLevelPrefab.isUnlock);
+    }
+
+    [Fact]
+    public void EveryThirdWinReportsTheAchievementAcrossSceneLoads()
+    {
+        Play();
+        for (int win = 0; win < 3; win++)
+        {
+            if (win > 0)
+                Do("tap RestartButton", "wait 0.2");
+            for (int i = 0; i < 3; i++)
+                Shoot(960, 540);
+        }
+        Assert.Equal(1, EngineHost.Printed.Count(l => l.Contains("achievement YOUR_ACHIEVEMENT_ID ")));
     }
 
     // 5 and the battle rule: the higher ring wins each of three rounds.
@@ -171,7 +187,7 @@ public class GameLoopTests : GameTest
         Assert.True(Shown("RevivePanel"));
         Assert.Equal(0, Time.timeScale);
         Do("tap ReviveVideoButton");
-        Assert.True(Printed("[toast] 2X bullets Added Successfully"));
+        Assert.True(Printed(Toast("2X bullets Added Successfully")));
         Assert.False(Shown("RevivePanel"));
         Assert.Equal(1, Time.timeScale);
         Assert.Equal("2", Text("BulletsLeft"));

@@ -37,6 +37,12 @@ public abstract class GameTest
         return EngineHost.Printed.Any(line => line.Contains(text));
     }
 
+    /// <summary>The Java call that shows a toast, as the Android bridge stand-in prints it.</summary>
+    protected static string Toast(string text)
+    {
+        return "Toast.makeText(com.unity3d.player.UnityPlayer.currentActivity, " + text + ", 0)";
+    }
+
     protected static T Find<T>(string name) where T : Component
     {
         return EngineHost.Find(name).GetComponent<T>();

@@ -235,10 +235,25 @@ public class MenuTests : GameTest
         Assert.Equal("Head Kill", Find<Text>("killText").text);
         Assert.True(Find<UI_HuntUI>("Hunt").lockUI.activeSelf);
         Do("tap HuntGroups/2");
-        Assert.Equal("Level:4", ExampleHost.Find("HuntEntries/1").GetComponent<UI_Hunt_LevelUI>().levelText.text);
+        UI_Hunt_LevelUI entry = ExampleHost.Find("HuntEntries/1").GetComponent<UI_Hunt_LevelUI>();
+        Assert.Equal("Level:4", entry.levelText.text);
+        // Level 1 showed one animal in this entry; level 4 shows three again.
+        Assert.True(entry.AnimalImageObj.transform.GetChild(2).gameObject.activeSelf);
+        Assert.False(entry.AnimalImageObj.transform.GetChild(3).gameObject.activeSelf);
         Do("tap HuntGroups/1", "tap HuntEntries/1", "tap HuntPlayButton");
         Assert.Equal("Hunt", SceneManager.GetActiveScene().name);
         Assert.Same(ExampleHost.HuntLevels.GetGroup(0).GetLevel(0), GameController.gameLevelPrefab);
+    }
+
+    [Fact]
+    public void UnlockAllLevelsUnlocksTheHuntingAndListLevels()
+    {
+        ToMenu();
+        Do("call Canvas UnlockAllLevels");
+        foreach (GameLevelManager manager in new[] { ExampleHost.HuntLevels, ExampleHost.LevelList })
+            for (int g = 0; g < manager.groupCount; g++)
+                for (int l = 0; l < manager.GetGroup(g).levelCount; l++)
+                    Assert.True(manager.GetGroup(g).GetLevel(l).isUnlock);
     }
 
     // 8
@@ -283,7 +298,7 @@ public class MenuTests : GameTest
         Assert.Equal("Silver", Find<Text>("stageName").text);
         Assert.Equal("Silver", Find<Image>("stageImage").sprite.name);
         Do("tap EasyButton");
-        Assert.True(Printed("[toast] No Enough Gold"));
+        Assert.True(Printed(Toast("No Enough Gold")));
 
         PlayerDataManager.inter.gold = 2500;
         Do("tap MediumButton", "wait 0.5");

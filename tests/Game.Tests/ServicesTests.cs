@@ -11,7 +11,7 @@ public class ServicesTests : GameTest, IDisposable
 {
     public void Dispose()
     {
-        TestStore.PayNextPurchases = false;
+        BillingStore.PayNextPurchases = false;
         Environment.SetEnvironmentVariable("GAME_SERVER_DATA", null);
     }
 
@@ -59,8 +59,8 @@ public class ServicesTests : GameTest, IDisposable
         Do("tap FreeCashButton");
         Assert.Equal(gold + 500, PlayerDataManager.inter.gold);
         Assert.True(Printed("[ad] rewarded video finished"));
-        int added = IndexOf("[toast] 500 Gold Added Successfully");
-        Assert.True(added >= 0 && added < IndexOf("[toast] Rewarded"));
+        int added = IndexOf(Toast("500 Gold Added Successfully"));
+        Assert.True(added >= 0 && added < IndexOf(Toast("Rewarded")));
         Assert.Equal(1, PlayerDataManager.inter.playerNewDayData.videoGetGold);
         Assert.Equal("9", Find<UI_ShowVideoBounsInfo>("FreeCashInfo").countText.text);
     }
@@ -86,7 +86,7 @@ public class ServicesTests : GameTest, IDisposable
         EngineHost.Printed.Clear();
         Do("tap BuyNoAds", "tap BuyAllLevels", "tap BuyAllGuns", "tap BuyAllUpgrades", "tap DiscountBuyButton", "tap UnlockGunsPopupBuy");
         Assert.Equal(6, EngineHost.Printed.Count(l => l.Contains("[billing] purchase") && l.Contains("failed")));
-        Assert.Equal(6, EngineHost.Printed.Count(l => l == "[toast] Purchase Failed"));
+        Assert.Equal(6, EngineHost.Printed.Count(l => l.EndsWith(Toast("Purchase Failed"))));
         Assert.True(Printed("[billing] purchase unlock_everything_discount $3.99"));
         Assert.Equal(gold, PlayerDataManager.inter.gold);
         Assert.False(GameDataHandler.Instance.GameData.NoadsPurchased);
@@ -97,7 +97,7 @@ public class ServicesTests : GameTest, IDisposable
     public void Job3_PaidPurchasesReachRestorePurchasesAndBothAnalytics()
     {
         ToMenu();
-        TestStore.PayNextPurchases = true;
+        BillingStore.PayNextPurchases = true;
         int gold = PlayerDataManager.inter.gold;
         EngineHost.Printed.Clear();
         PluginManager.Instance.PurchaseProduct((int)keyConstant_Caltavo.productName.Coins_500, PluginManager.InAppPriceType.Normal);
@@ -166,7 +166,7 @@ public class ServicesTests : GameTest, IDisposable
     {
         SaveSubscriber(BridgeManager_Caltavo.Monthly, DateTime.Now.AddDays(10), JsonUtility.ToJson((GameData.JsonDateTime)DateTime.Now.AddDays(-1)));
         Restart(true);
-        Assert.True(Printed("[toast] Subcription Benifit Given Successfully"));
+        Assert.True(Printed(Toast("Subcription Benifit Given Successfully")));
         Assert.True(Printed("[notification]"));
         GameData saved = JsonUtility.FromJson<GameData>(File.ReadAllText(GameConstants_CaltaVo.LocalGameDataPath));
         Assert.Equal(DateTime.Now.Date, ((DateTime)JsonUtility.FromJson<GameData.JsonDateTime>(saved.lastBenfitGivenDate)).Date);
@@ -183,7 +183,6 @@ public class ServicesTests : GameTest, IDisposable
         EngineHost.Printed.Clear();
         PluginManager.Instance.ShowToast("Hello there");
         Assert.True(Printed("[java] android.widget.Toast.makeText(com.unity3d.player.UnityPlayer.currentActivity, Hello there, 0)"));
-        Assert.True(Printed("[toast] Hello there"));
         Do("tap MoreGamesButton");
         Assert.True(Printed("[url] " + PluginManager.Instance.moreGamesUrl));
 
@@ -206,7 +205,7 @@ public class ServicesTests : GameTest, IDisposable
         Assert.False(Printed("[exception]"));
         Assert.True(Printed("[ad] load interstitial"));
         Assert.Equal(3, EngineHost.Printed.Count(l => l.StartsWith("[ad] show interstitial")));
-        Assert.True(Printed("[toast] Rewarded"));
+        Assert.True(Printed(Toast("Rewarded")));
         Assert.Equal(2, EngineHost.Printed.Count(l => l.StartsWith("[facebook] login")));
         Assert.True(Printed("[gameanalytics] design Game_Page"));
     }
@@ -263,7 +262,7 @@ public class ServicesTests : GameTest, IDisposable
             PluginManager.Instance.PurchaseProduct(index, PluginManager.InAppPriceType.Normal);
             PluginManager.Instance.PurchaseProduct(index, PluginManager.InAppPriceType.DisCount);
         }
-        Assert.Equal(20, EngineHost.Printed.Count(l => l == "[toast] Purchase Failed"));
+        Assert.Equal(20, EngineHost.Printed.Count(l => l.EndsWith(Toast("Purchase Failed"))));
         Assert.False(Printed("[gameanalytics] business"));
         Assert.Equal(gold, PlayerDataManager.inter.gold);
         Assert.False(GameDataHandler.Instance.GameData.NoadsPurchased);
@@ -285,6 +284,14 @@ public class ServicesTests : GameTest, IDisposable
     }
 
     [Fact]
+    public void Rule_BenefitOfTheSameDayInAnotherMonthDoesNotBlockToday()
+    {
+        SaveSubscriber(BridgeManager_Caltavo.Monthly, DateTime.Now.AddDays(10), JsonUtility.ToJson((GameData.JsonDateTime)DateTime.Now.AddYears(-1)));
+        Restart(true);
+        Assert.True(Printed(Toast("Subcription Benifit Given Successfully")));
+    }
+
+    [Fact]
     public void Rule_ExpiredOrOnlineSubscriptionGivesNoBenefit()
     {
         SaveSubscriber(BridgeManager_Caltavo.Weekly, DateTime.Now.AddDays(-1), string.Empty);
@@ -297,6 +304,6 @@ public class ServicesTests : GameTest, IDisposable
         Restart(false);
         Assert.False(Printed("Given Successfully"));
         Restart(true);
-        Assert.True(Printed("[toast] Subcription Benfit Given Successfully"));
+        Assert.True(Printed(Toast("Subcription Benfit Given Successfully")));
     }
 }
