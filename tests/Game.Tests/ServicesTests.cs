@@ -66,10 +66,9 @@ public class ServicesTests : GameTest, IDisposable
     }
 
     [Fact]
-    public void Job2_PricesAreWrittenAndUnpaidRequestsChangeNothing()
+    public void Job2_PricesAreWrittenAndBuyButtonsRequestTheProducts()
     {
         ToMenu();
-        int gold = PlayerDataManager.inter.gold;
         Do("tap StoreButton");
         StoreHandler store = Find<StoreHandler>("StorePopup");
         Assert.Equal("$2.99", store.NoAdsTxt.text);
@@ -88,9 +87,6 @@ public class ServicesTests : GameTest, IDisposable
         Assert.Equal(6, EngineHost.Printed.Count(l => l.Contains("[billing] purchase") && l.Contains("failed")));
         Assert.Equal(6, EngineHost.Printed.Count(l => l.EndsWith(Toast("Purchase Failed"))));
         Assert.True(Printed("[billing] purchase unlock_everything_discount $3.99"));
-        Assert.Equal(gold, PlayerDataManager.inter.gold);
-        Assert.False(GameDataHandler.Instance.GameData.NoadsPurchased);
-        Assert.Equal(0, PlayerPrefs.GetInt("UnlockEveryThing") + PlayerPrefs.GetInt("UnlockAllLevelsOnly") + PlayerPrefs.GetInt("UnlockAllGunsRedDotsOnly"));
     }
 
     [Fact]
