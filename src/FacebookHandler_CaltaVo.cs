@@ -16,8 +16,6 @@ public class FacebookHandler_CaltaVo : MonoBehaviour
 
     private void Awake()
     {
-        if (Instance && Instance != this)
-            return;
         Instance = this;
     }
 

@@ -13,8 +13,6 @@ public class GameDataHandler : MonoBehaviour
 
     private void Awake()
     {
-        if (Instance && Instance != this)
-            return;
         Instance = this;
         string path = GameConstants_CaltaVo.LocalGameDataPath;
         GameData = File.Exists(path) ? JsonUtility.FromJson<GameData>(File.ReadAllText(path)) : new GameData();

@@ -13,8 +13,6 @@ public class GooglePlayGamesHandler : MonoBehaviour
 
     private void Awake()
     {
-        if (Instance && Instance != this)
-            return;
         Instance = this;
     }
 

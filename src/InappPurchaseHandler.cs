@@ -28,8 +28,6 @@ public class InappPurchaseHandler : MonoBehaviour
 
     private void Awake()
     {
-        if (Instance && Instance != this)
-            return;
         Instance = this;
         for (int i = 0; i < InAppProducts.Length; i++)
         {

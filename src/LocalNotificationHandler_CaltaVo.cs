@@ -12,8 +12,6 @@ public class LocalNotificationHandler_CaltaVo : MonoBehaviour
 
     private void Awake()
     {
-        if (Instance && Instance != this)
-            return;
         Instance = this;
     }
 

@@ -17,8 +17,6 @@ public class ServerDataHandler : MonoBehaviour
 
     private void Awake()
     {
-        if (Instance && Instance != this)
-            return;
         Instance = this;
         string path = Environment.GetEnvironmentVariable("GAME_SERVER_DATA");
         if (string.IsNullOrEmpty(path))
