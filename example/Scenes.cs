@@ -99,7 +99,10 @@ public static partial class ExampleHost
         hunt.groupRoot = Obj("HuntGroups", hunt.transform).transform;
         hunt.levelRoot = Obj("HuntEntries", hunt.transform).transform;
         hunt.comingSoonUI = Obj("ComingSoon", hunt.levelRoot).transform;
-        hunt.playButton = Btn<GUI_Button>("HuntPlayButton", hunt.transform);
+        hunt.unlockUI = Obj("unlockUI", hunt.transform);
+        hunt.lockUI = Obj("lockUI", hunt.transform);
+        hunt.playButton = Btn<GUI_Button>("HuntPlayButton", hunt.unlockUI.transform);
+        hunt.lockText = New<Text>("lockText", hunt.lockUI.transform);
         Fill(hunt, ("starTexts", 3), ("groupSprites", 4), ("HuntingImages", 3));
 
         // Multiplayer panel, its difficulty boards (shown with a saved name) and the ranking list.

@@ -58,7 +58,12 @@ namespace UnityEngine
             set { dataPath = value == null ? null : Path.GetFullPath(value); }
         }
         public static bool isPlaying { get { return true; } }
-        public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        /// <summary>NotReachable when env GAME_OFFLINE is 1 (the device's network off), else reachable; settable by a test.</summary>
+        public static NetworkReachability internetReachability = DeviceReachability();
+        public static NetworkReachability DeviceReachability()
+        {
+            return Environment.GetEnvironmentVariable("GAME_OFFLINE") == "1" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
+        }
         public static void OpenURL(string url) { EngineHost.Print("[url] " + url); }
     }
 

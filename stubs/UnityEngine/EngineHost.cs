@@ -97,7 +97,7 @@ namespace UnityEngine
             for (int n = (int)Math.Ceiling(seconds * 30 - 1e-3); n > 0; n--) Step(1 / 30f);
         }
 
-        /// <summary>Destroys every object (prefabs too), clears Printed and pending work; time, input, volume and reachability back to their defaults.</summary>
+        /// <summary>Destroys every object (prefabs too), clears Printed and pending work; time, input, volume and reachability (GAME_OFFLINE) back to their defaults.</summary>
         public static void Reset()
         {
             foreach (var g in objects.ToArray()) if (!g.destroyed && g.transform.parent == null) DestroyObject(g);
@@ -106,7 +106,7 @@ namespace UnityEngine
             Time.time = Time.deltaTime = 0; Time.timeScale = 1;
             Input.Reset();
             AudioListener.volume = 1;
-            Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+            Application.internetReachability = Application.DeviceReachability();
         }
 
         /// <summary>A GameObject that is an asset: no messages, kept across scene loads.</summary>

@@ -234,6 +234,7 @@ public class MenuTests : GameTest
         Assert.Equal("Need to unlock the 1th Level", Find<Text>("lockText").text);
         Assert.Equal("Head Kill", Find<Text>("killText").text);
         Assert.True(Find<UI_HuntUI>("Hunt").lockUI.activeSelf);
+        Assert.False(EngineHost.Find("HuntPlayButton").activeInHierarchy);
         Do("tap HuntGroups/2");
         UI_Hunt_LevelUI entry = ExampleHost.Find("HuntEntries/1").GetComponent<UI_Hunt_LevelUI>();
         Assert.Equal("Level:4", entry.levelText.text);
