@@ -32,7 +32,6 @@ public class GameLoopTests : GameTest
         Do("point " + x + " " + y, "press", "wait " + hold, "release");
     }
 
-    static bool Shown(string name) { return ExampleHost.Find(name).activeInHierarchy; }
     static string Text(string name) { return Find<Text>(name).text; }
     static GameController.GamingData Data { get { return GameController.instance.gamingData; } }
 

@@ -43,6 +43,12 @@ public abstract class GameTest
         return "Toast.makeText(com.unity3d.player.UnityPlayer.currentActivity, " + text + ", 0)";
     }
 
+    /// <summary>Whether the object that ExampleHost.Find names is active in the hierarchy.</summary>
+    protected static bool Shown(string name)
+    {
+        return ExampleHost.Find(name).activeInHierarchy;
+    }
+
     protected static T Find<T>(string name) where T : Component
     {
         return EngineHost.Find(name).GetComponent<T>();

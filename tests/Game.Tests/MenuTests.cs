@@ -27,11 +27,6 @@ public class MenuTests : GameTest
         Do("tap PlayButton", "wait 0.5");
     }
 
-    static bool Shown(string name)
-    {
-        return ExampleHost.Find(name).activeInHierarchy;
-    }
-
     static string Label(string name)
     {
         return ExampleHost.Find(name).GetComponentInChildren<Text>().text;
@@ -234,7 +229,7 @@ public class MenuTests : GameTest
         Assert.Equal("Need to unlock the 1th Level", Find<Text>("lockText").text);
         Assert.Equal("Head Kill", Find<Text>("killText").text);
         Assert.True(Find<UI_HuntUI>("Hunt").lockUI.activeSelf);
-        Assert.False(EngineHost.Find("HuntPlayButton").activeInHierarchy);
+        Assert.False(Shown("HuntPlayButton"));
         Do("tap HuntGroups/2");
         UI_Hunt_LevelUI entry = ExampleHost.Find("HuntEntries/1").GetComponent<UI_Hunt_LevelUI>();
         Assert.Equal("Level:4", entry.levelText.text);
