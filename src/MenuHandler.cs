@@ -238,12 +238,14 @@ public class MenuHandler : MonoBehaviour
 
 	private void Update()
 	{
+#if UNITY_EDITOR
 		if (Input.GetKeyDown(KeyCode.Space))
 		{
-			// Pressing Space wipes every saved PlayerPrefs key, including gold-related flags, the
-			// name and the daily bonus state.
+			// In the editor only, pressing Space wipes every saved PlayerPrefs key, including
+			// gold-related flags, the name and the daily bonus state.
 			PlayerPrefs.DeleteAll();
 		}
+#endif
 	}
 
 	public void UnlockAllLevels()

@@ -216,6 +216,8 @@ public class UI_ArsenalManagerUI : Cyvotor_ComponentSingletonObject<UI_ArsenalMa
 
         pageID = id;
 
+        // The first row shows the first entry, so a purchase refreshes that row.
+        curShowItemUI = itemUIList.Count > 0 ? itemUIList[0] : null;
         ShowCurrentItem(0);
         PluginManager.Instance.SetReachedPage(AnalyticsHandler_CaltaVo.Page.UpdatesPage);
     }
@@ -390,6 +392,7 @@ public class UI_ArsenalManagerUI : Cyvotor_ComponentSingletonObject<UI_ArsenalMa
             else
             {
                 chooseButton.SetText("Select");
+                chooseButton.targetGraphic.color = buttonHideColor;
             }
         }
         else

@@ -215,8 +215,9 @@ public class UI_BattleUI : Cyvotor_ComponentSingletonObject<UI_BattleUI>
                 break;
             case BattleStatus.InitData:
                 // Invoke finds the method by name, so renaming Delay breaks the switch to
-                // LoadScene.
-                Invoke("Delay", 5.5f);
+                // LoadScene. Only one call is queued while InitData lasts.
+                if (!IsInvoking("Delay"))
+                    Invoke("Delay", 5.5f);
                 break;
             case BattleStatus.LoadScene:
                 break;
@@ -255,7 +256,9 @@ public class UI_BattleUI : Cyvotor_ComponentSingletonObject<UI_BattleUI>
 
     private void cancelConnectButton_OnClick(GameObject go)
     {
-        // Update has no case for Wait, so Update takes no further step from it.
+        // Update has no case for Wait, so Update takes no further step from it. A scene load
+        // queued in InitData is dropped.
+        CancelInvoke("Delay");
         SetStatus(BattleStatus.Wait);
     }
 

@@ -202,7 +202,7 @@ public class UI_GameLevelListUI : Cyvotor_ComponentSingletonObject<UI_GameLevelL
         {
             // The count starts at 3, so the pop-up shows on the first enable and then on every
             // third one.
-            if ((DiscountCount % 3) == 0)
+            if ((DiscountCount % 3) == 0 && MenuHandler.instance)
             {
                 MenuHandler.instance.DiscountPopUp.SetActive(true);
             }

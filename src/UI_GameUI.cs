@@ -113,6 +113,8 @@ public class UI_GameUI : Jun_ComponentSingletonObject<UI_GameUI> {
 	}
 	
 	void Update () {
+		if (GameController.instance == null)
+			return;
 		var score = GameController.instance.gamingData.gameScore;
 		scoreText.text = "Score:" + score + "/" + GameController.instance.gameLevel.GetStarScore(3);
 		scoreSlider.value = score / maxScore;

@@ -121,11 +121,13 @@ public class UI_LevelLoseUI : Jun_ComponentSingletonObject<UI_LevelLoseUI>
     }
     void Update()
     {
-        // Pressing X grants the continue directly.
+#if UNITY_EDITOR
+        // In the editor only, pressing X grants the continue directly.
         if (Input.GetKeyDown(KeyCode.X))
         {
             WatchVideoSuccess();
         }
+#endif
     }
     private void GetReward()
     {

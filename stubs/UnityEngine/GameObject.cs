@@ -111,5 +111,6 @@ namespace UnityEngine
     {
         public void Invoke(string methodName, float time) { EngineHost.AddInvoke(this, methodName, time); }
         public void CancelInvoke(string methodName) { EngineHost.invokes.RemoveAll(i => i.c == this && i.m == methodName); }
+        public bool IsInvoking(string methodName) { return EngineHost.invokes.Exists(i => i.c == this && i.m == methodName); }
     }
 }

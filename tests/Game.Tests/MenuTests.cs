@@ -104,7 +104,8 @@ public class MenuTests : GameTest
     public void WelcomeAndDailyBonusGiveGold()
     {
         ToMenu();
-        Do("tap ClaimButton");
+        // Space in the menu keeps the saved data.
+        Do("tap ClaimButton", "key Space");
         Assert.Equal(1000, PlayerDataManager.inter.gold);
         Assert.False(Shown("WelcomeBonus"));
         ToMenu();
@@ -312,10 +313,18 @@ public class MenuTests : GameTest
     [Fact]
     public void MultiplayerCancelStopsTheMatch()
     {
-        PlayerPrefs.SetInt("Gold", 1000);
+        PlayerPrefs.SetInt("Gold", 2000);
         ToMenu();
         Do("tap BattleTab", "tap EasyButton", "wait 0.2", "tap CancelMatchButton", "wait 10");
         Assert.Equal(UI_BattleUI.BattleStatus.Wait, UI_BattleUI.instance.status);
+        Assert.Equal("Level", SceneManager.GetActiveScene().name);
+
+        // Matched, with the scene load queued once; cancel drops it.
+        ToMenu();
+        Do("tap BattleTab", "tap EasyButton", "wait 7.3");
+        Assert.Equal(UI_BattleUI.BattleStatus.InitData, UI_BattleUI.instance.status);
+        Assert.Single(EngineHost.invokes, i => i.m == "Delay");
+        Do("tap CancelMatchButton", "wait 10");
         Assert.Equal("Level", SceneManager.GetActiveScene().name);
     }
 
