@@ -16,7 +16,7 @@ public class DailyBonusHandler : MonoBehaviour
 	{
 		// Each animated element starts 0.15 s after the previous one, so with four elements the
 		// last begins at 0.45 s.
-		float num = 0f;
+		float delay = 0f;
 		for (int i = 0; i < anims.Length; i++)
 		{
 			iTween.ScaleFrom(anims[i], iTween.Hash(new object[]
@@ -28,11 +28,11 @@ public class DailyBonusHandler : MonoBehaviour
 				"time",
                 0.5,
                 "delay",
-                num,
+                delay,
                 "easeType",
                 iTween.EaseType.easeOutBounce
 			}));
-			num += 0.15f;
+			delay += 0.15f;
 		}
 		// Only the button whose index equals the stored claim count is made interactable and
 		// pulsed; any value outside 0 to 6 leaves every button untouched.

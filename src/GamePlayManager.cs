@@ -68,13 +68,13 @@ public class GamePlayManager : MonoBehaviour
 
 	public void UnlockAllGunsData()
 	{
-		foreach (UI_ArsenalManagerUI.ItemData current in this.redDotDatas)
+		foreach (UI_ArsenalManagerUI.ItemData redDot in this.redDotDatas)
 		{
-			current.Unlock();
+			redDot.Unlock();
 		}
-		foreach (UI_ArsenalManagerUI.ItemData current2 in this.gunDatas)
+		foreach (UI_ArsenalManagerUI.ItemData gun in this.gunDatas)
 		{
-			current2.Unlock();
+			gun.Unlock();
 		}
 	}
 }

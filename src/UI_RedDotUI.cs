@@ -76,8 +76,8 @@ public class UI_RedDotUI : MonoBehaviour
                         if (playerController.fireData.targets.Count > 0)
                         {
                             // Only the first hit target is named.
-                            ShootingTarget ct = playerController.fireData.targets[0];
-                            targetNameText.text = ct.name;
+                            ShootingTarget target = playerController.fireData.targets[0];
+                            targetNameText.text = target.name;
                         }
                         else
                         {
