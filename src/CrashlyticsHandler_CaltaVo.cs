@@ -25,7 +25,7 @@ public class CrashlyticsHandler_CaltaVo : MonoBehaviour
         eventAttributes.Add("samba", "samba");
 
         // Every single-argument event carries the same one fixed attribute pair.
-        Fabric.Answers.Answers.LogCustom(page.ToString(), eventAttributes);
+        Fabric.Answers.Answers.LogCustom(page, eventAttributes);
     }
     public void TrackCustomEvent(string page, int levelNo)
     {
@@ -33,21 +33,21 @@ public class CrashlyticsHandler_CaltaVo : MonoBehaviour
 
         // The page name is both the event name and the attribute key, with the level number sent
         // as a string value.
-        eventAttributes.Add(page.ToString(), levelNo.ToString());
+        eventAttributes.Add(page, levelNo.ToString());
 
-        Fabric.Answers.Answers.LogCustom(page.ToString(), eventAttributes);
+        Fabric.Answers.Answers.LogCustom(page, eventAttributes);
     }
     public void TrackPurchase(Product product)
     {
         // Price goes as a decimal in the store's currency code; the true argument marks the
         // purchase as successful.
         Fabric.Answers.Answers.LogPurchase(
-               (decimal)product.metadata.localizedPrice,
+               product.metadata.localizedPrice,
                product.metadata.isoCurrencyCode,
                true,
                product.metadata.localizedTitle,
                product.definition.type.ToString(),
-               product.definition.id); ;
+               product.definition.id);
     }
 
 

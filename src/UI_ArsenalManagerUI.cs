@@ -169,7 +169,7 @@ public class UI_ArsenalManagerUI : Cyvotor_ComponentSingletonObject<UI_ArsenalMa
         // scaleRate is the canvas width for a 1920x1080 reference at the current screen height.
         // The viewport drops 18.3% of it on the left and 2.7% on the right. Example: a 2340x1080
         // screen gives scaleRate 1920, left ≈ 0.150, right ≈ 0.022, width ≈ 0.828.
-        float scaleRate = (float)Screen.height * (float)1920 / (float)1080;
+        float scaleRate = (float)Screen.height * 1920 / 1080;
         float leftRateToCanvas = scaleRate * 0.183f / Screen.width;
         float rightRateToCanvas = scaleRate * 0.027f / Screen.width;
         arsenalCamera.rect = new Rect(leftRateToCanvas, 0.21f, 1 - leftRateToCanvas - rightRateToCanvas, 0.56f);
@@ -359,17 +359,15 @@ public class UI_ArsenalManagerUI : Cyvotor_ComponentSingletonObject<UI_ArsenalMa
         // shows as "+15% in game!".
         ShootingPropertyValue property = curShowItem.itemInfo.propertyValue;
         propertyValueIcon.sprite = property.icon;
-        propertyValueName.text = property.name.ToString();
+        propertyValueName.text = property.name;
         propertyValueText.text = "+" + property.value.ToString() + "% in game!";
 
         if (curShowModel != null)
         {
             // Zeroing the local pose places the model at its root's origin with the root's
             // orientation.
-            Transform model = curShowModel.transform;
-            Vector3 zero = Vector3.zero;
-            curShowModel.transform.localEulerAngles = zero;
-            model.localPosition = zero;
+            curShowModel.transform.localEulerAngles = Vector3.zero;
+            curShowModel.transform.localPosition = Vector3.zero;
         }
 
         ShowCurrentButton();
@@ -423,26 +421,26 @@ public class UI_ArsenalManagerUI : Cyvotor_ComponentSingletonObject<UI_ArsenalMa
     {
         // Clicking the page already open does nothing, so rows are not re-read and the model is
         // not respawned.
-        if (pageID == (int)0)
+        if (pageID == 0)
             return;
 
-        ShowItemList((int)0);
+        ShowItemList(0);
     }
 
     private void redDotsPageButton_OnClick(GameObject go)
     {
-        if (pageID == (int)1)
+        if (pageID == 1)
             return;
 
-        ShowItemList((int)1);
+        ShowItemList(1);
     }
 
     private void bulletsPageButton_OnClick(GameObject go)
     {
-        if (pageID == (int)2)
+        if (pageID == 2)
             return;
 
-        ShowItemList((int)2);
+        ShowItemList(2);
     }
 
     private void buyButton_OnClick(GameObject go)

@@ -28,19 +28,19 @@ public class UI_ShowVideoBounsInfo : MonoBehaviour
             case ShowType.Gold:
                 // The daily limit is 10 views; a count of 3 already taken shows 7 left. Gold gives
                 // 100, every other type gives 1.
-                count = 10 - (int)PlayerDataManager.inter.playerNewDayData.videoGetGold;
+                count = 10 - PlayerDataManager.inter.playerNewDayData.videoGetGold;
                 getCount = 100;
                 break;
             case ShowType.Diamond:
-                count = 10 - (int)PlayerDataManager.inter.playerNewDayData.videoGetDiamond;
+                count = 10 - PlayerDataManager.inter.playerNewDayData.videoGetDiamond;
                 getCount = 1;
                 break;
             case ShowType.Moves:
-                count = 10 - (int)PlayerDataManager.inter.playerNewDayData.videoGetMoves;
+                count = 10 - PlayerDataManager.inter.playerNewDayData.videoGetMoves;
                 getCount = 1;
                 break;
             case ShowType.Energy:
-                count = 10 - (int)PlayerDataManager.inter.playerNewDayData.videoGetEnergy;
+                count = 10 - PlayerDataManager.inter.playerNewDayData.videoGetEnergy;
                 getCount = 1;
                 break;
         }

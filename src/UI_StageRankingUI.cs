@@ -49,7 +49,7 @@ public class UI_StageRankingUI : MonoBehaviour
             if (i >= itemUIs.Count)
             {
                 // Rows are created only when the pool is too small and are kept for later calls.
-                GameObject go = Instantiate(itemUI.gameObject, itemRoot) as GameObject;
+                GameObject go = Instantiate(itemUI.gameObject, itemRoot);
                 UI_StageRanking_ItemUI ui = go.GetComponent<UI_StageRanking_ItemUI>();
                 itemUIs.Add(ui);
             }
