@@ -9,13 +9,13 @@ public class DiscountHandler : MonoBehaviour {
 	/// Both prices refresh each time the popup is shown.
 	/// </summary>
 	void OnEnable(){
-		PluginManager.Instance.SetProductText (9,OldCost, PluginManager.InAppPriceType.Normal);
-		PluginManager.Instance.SetProductText (9,NewText, PluginManager.InAppPriceType.DisCount);
+		PluginManager.Instance.SetProductText ((int)InAppID.UNLOCK_ALL_UPGRADES,OldCost, PluginManager.InAppPriceType.Normal);
+		PluginManager.Instance.SetProductText ((int)InAppID.UNLOCK_ALL_UPGRADES,NewText, PluginManager.InAppPriceType.DisCount);
 	}
 
 	public void OnDiscountClick()
 	{
-		PluginManager.Instance.PurchaseProduct (9, PluginManager.InAppPriceType.DisCount);
+		PluginManager.Instance.PurchaseProduct ((int)InAppID.UNLOCK_ALL_UPGRADES, PluginManager.InAppPriceType.DisCount);
 		// Hides immediately; the purchase result is not awaited here.
 		gameObject.SetActive (false);
 	}

@@ -128,12 +128,12 @@ public class UI_LevelCompleteUI : Jun_ComponentSingletonObject<UI_LevelCompleteU
 
     public void OnUnlockAllLevelsClick()
     {
-        PluginManager.Instance.PurchaseProduct(8, PluginManager.InAppPriceType.Normal);
+        PluginManager.Instance.PurchaseProduct((int)InAppID.UNLOCK_ALL_GAMES, PluginManager.InAppPriceType.Normal);
     }
 
     public void OnUnlockAllGunsClick()
     {
-        PluginManager.Instance.PurchaseProduct(6, PluginManager.InAppPriceType.Normal);
+        PluginManager.Instance.PurchaseProduct((int)InAppID.UNLOCK_ALL_WEAPONS, PluginManager.InAppPriceType.Normal);
     }
     /// <summary>
     /// Both buttons are disabled when everything is owned; otherwise each is enabled and pulsed

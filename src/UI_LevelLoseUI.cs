@@ -163,12 +163,12 @@ public class UI_LevelLoseUI : Jun_ComponentSingletonObject<UI_LevelLoseUI>
 
     public void OnUnlockAllLevelsClick()
     {
-        PluginManager.Instance.PurchaseProduct(8, PluginManager.InAppPriceType.Normal);
+        PluginManager.Instance.PurchaseProduct((int)InAppID.UNLOCK_ALL_GAMES, PluginManager.InAppPriceType.Normal);
     }
 
     public void OnUnlockAllGunsClick()
     {
-        PluginManager.Instance.PurchaseProduct(6, PluginManager.InAppPriceType.Normal);
+        PluginManager.Instance.PurchaseProduct((int)InAppID.UNLOCK_ALL_WEAPONS, PluginManager.InAppPriceType.Normal);
     }
     public void CheckForVisibleButtons()
     {
