@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Issue 5: the game loop's jobs, each from the start screen through the menu into a game scene
+/// The game loop's jobs, each from the start screen through the menu into a game scene
 /// and the player's input (Touch: point, press, release; buttons by tap), and the loop's rules.
 /// Level 1 of the list: 3 bullets, stars at 10/20/30, a board of radius 300 at (960, 540).
 /// </summary>
@@ -35,7 +35,6 @@ public class GameLoopTests : GameTest
     static string Text(string name) { return Find<Text>(name).text; }
     static GameController.GamingData Data { get { return GameController.instance.gamingData; } }
 
-    // 1
     [Fact]
     public void HudShowsPanelsShotResultsWindBoosterAndPause()
     {
@@ -59,7 +58,6 @@ public class GameLoopTests : GameTest
         Assert.StartsWith("Wind:", Text("WindText"));
     }
 
-    // 2
     [Fact]
     public void AimingOverlayAndInfoLabels()
     {
@@ -87,7 +85,6 @@ public class GameLoopTests : GameTest
         Assert.Equal("Deer", Find<UI_RedDotUI>("RedDotUI").targetNameText.text);
     }
 
-    // 3
     [Fact]
     public void PauseStopsTimeResumesAndGoesToMain()
     {
@@ -104,7 +101,6 @@ public class GameLoopTests : GameTest
         Assert.Equal(1, Time.timeScale);
     }
 
-    // 4
     [Fact]
     public void LevelWonShowsStarsScoreRewardsAndNext()
     {
@@ -143,7 +139,7 @@ public class GameLoopTests : GameTest
         Assert.Equal(1, EngineHost.Printed.Count(l => l.Contains("achievement YOUR_ACHIEVEMENT_ID ")));
     }
 
-    // 5 and the battle rule: the higher ring wins each of three rounds.
+    // The battle rule: the higher ring wins each of three rounds.
     [Fact]
     public void BattleThreeRoundsAgainstTheAiShowTheResult()
     {
@@ -176,7 +172,6 @@ public class GameLoopTests : GameTest
             Assert.Equal("YOU WIN!", Find<UI_Game_BattleCompleteUI>("BattleResult").titleText.text);
     }
 
-    // 6
     [Fact]
     public void ReviveVideoGivesTwoShotsAndCloseShowsTheLoseScreen()
     {
@@ -202,7 +197,6 @@ public class GameLoopTests : GameTest
         Assert.False(Shown("RevivePanel"));
     }
 
-    // 7
     [Fact]
     public void LevelLostOffersTheContinueOnceThenGameOver()
     {

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Issue 4: the menu's jobs, each from the start screen through typed commands, and the rules of
+/// The menu's jobs, each from the start screen through typed commands, and the rules of
 /// levels, battle stages and items.
 /// </summary>
 public class MenuTests : GameTest
@@ -37,7 +37,6 @@ public class MenuTests : GameTest
         return Find<UI_TipsUI>("Tips").tipText.text;
     }
 
-    // 1
     [Fact]
     public void StartScreenOpensTheMenuWithNameCanvasWelcomeBonusAndMusic()
     {
@@ -74,7 +73,6 @@ public class MenuTests : GameTest
         Assert.False(Shown("DailyBonus"));
     }
 
-    // 2
     [Fact]
     public void NameCanvasSavesAvatarAndChecksTheNameLength()
     {
@@ -99,7 +97,6 @@ public class MenuTests : GameTest
         Assert.False(Shown("NameCanvas"));
     }
 
-    // 3
     [Fact]
     public void WelcomeAndDailyBonusGiveGold()
     {
@@ -122,7 +119,6 @@ public class MenuTests : GameTest
         Assert.False(Shown("DailyBonus"));
     }
 
-    // 4
     [Fact]
     public void SettingsPopupFlipsSoundAndOpensPages()
     {
@@ -139,7 +135,6 @@ public class MenuTests : GameTest
         Assert.Equal(2, EngineHost.Printed.Count(l => l.StartsWith("[url]")));
     }
 
-    // 5
     [Fact]
     public void TabsShowOnePanelAndTheTopBarOpensStoreAndSettings()
     {
@@ -168,7 +163,6 @@ public class MenuTests : GameTest
         Assert.True(Shown("GameSettings"));
     }
 
-    // 6
     [Fact]
     public void LevelListShowsLocksStarsAndPlaysTheSelectedLevel()
     {
@@ -217,7 +211,6 @@ public class MenuTests : GameTest
         Assert.False(Shown("DiscountPopup"));
     }
 
-    // 7
     [Fact]
     public void HuntingShowsGroupsEntriesLockAndPlays()
     {
@@ -253,7 +246,6 @@ public class MenuTests : GameTest
                     Assert.True(manager.GetGroup(g).GetLevel(l).isUnlock);
     }
 
-    // 8
     [Fact]
     public void UpgradesBuyUnlockAndSelectItems()
     {
@@ -285,7 +277,6 @@ public class MenuTests : GameTest
         Assert.Same(ExampleHost.Guns[1], GameController.gunPrefab);
     }
 
-    // 9
     [Fact]
     public void MultiplayerTakesTheFeeAndMatchesIntoTheBattle()
     {
@@ -328,7 +319,6 @@ public class MenuTests : GameTest
         Assert.Equal("Level", SceneManager.GetActiveScene().name);
     }
 
-    // 10
     [Fact]
     public void StoreTabBuysCoinPacksWithMoneyAndBoostersWithGold()
     {
@@ -349,7 +339,6 @@ public class MenuTests : GameTest
         Assert.Equal(0, PlayerPrefs.GetInt("Booster_MaxZoom"));
     }
 
-    // 11
     [Fact]
     public void GameSettingsSaveOperatingTypeSoundAndMusic()
     {
@@ -370,7 +359,6 @@ public class MenuTests : GameTest
         Assert.Equal(1, Find<Dropdown>("OperatingDropdown").value);
     }
 
-    // 12
     [Fact]
     public void StageRankingShowsFiftyRows()
     {

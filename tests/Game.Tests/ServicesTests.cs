@@ -6,7 +6,7 @@ using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Issue 3, menu services: one test per numbered job, then the rules they rest on.</summary>
+/// <summary>Menu services: one test per job, then the rules they rest on.</summary>
 public class ServicesTests : GameTest, IDisposable
 {
     public void Dispose()
@@ -51,7 +51,7 @@ public class ServicesTests : GameTest, IDisposable
     }
 
     [Fact]
-    public void Job1_FreeCashVideoAdds500GoldAndCountsTheVideo()
+    public void FreeCashVideoAdds500GoldAndCountsTheVideo()
     {
         ToMenu();
         int gold = PlayerDataManager.inter.gold;
@@ -66,7 +66,7 @@ public class ServicesTests : GameTest, IDisposable
     }
 
     [Fact]
-    public void Job2_PricesAreWrittenAndBuyButtonsRequestTheProducts()
+    public void PricesAreWrittenAndBuyButtonsRequestTheProducts()
     {
         ToMenu();
         Do("tap StoreButton");
@@ -90,7 +90,7 @@ public class ServicesTests : GameTest, IDisposable
     }
 
     [Fact]
-    public void Job3_PaidPurchasesReachRestorePurchasesAndBothAnalytics()
+    public void PaidPurchasesReachRestorePurchasesAndBothAnalytics()
     {
         ToMenu();
         BillingStore.PayNextPurchases = true;
@@ -125,7 +125,7 @@ public class ServicesTests : GameTest, IDisposable
     }
 
     [Fact]
-    public void Job4_PagesReachBothAnalyticsServices()
+    public void PagesReachBothAnalyticsServices()
     {
         ToMenu();
         EngineHost.Printed.Clear();
@@ -142,7 +142,7 @@ public class ServicesTests : GameTest, IDisposable
     }
 
     [Fact]
-    public void Job5_AchievementsAndLeaderboardGoThroughSignIn()
+    public void AchievementsAndLeaderboardGoThroughSignIn()
     {
         Assert.True(Printed("[playgames] sign in"));
         Assert.True(GooglePlayGamesHandler.Instance.isSignIn);
@@ -158,7 +158,7 @@ public class ServicesTests : GameTest, IDisposable
     }
 
     [Fact]
-    public void Job6_OfflineSubscriberGetsTheDailyBenefitAtStart()
+    public void OfflineSubscriberGetsTheDailyBenefitAtStart()
     {
         SaveSubscriber(BridgeManager_Caltavo.Monthly, DateTime.Now.AddDays(10), JsonUtility.ToJson((GameData.JsonDateTime)DateTime.Now.AddDays(-1)));
         Restart(true);
@@ -174,7 +174,7 @@ public class ServicesTests : GameTest, IDisposable
     }
 
     [Fact]
-    public void Job7_ToastsReachTheBridgeAndLinksOpen()
+    public void ToastsReachTheBridgeAndLinksOpen()
     {
         EngineHost.Printed.Clear();
         PluginManager.Instance.ShowToast("Hello there");
@@ -193,7 +193,7 @@ public class ServicesTests : GameTest, IDisposable
     }
 
     [Fact]
-    public void Job8_CheckListCallsEveryEntryPointWithoutError()
+    public void CheckListCallsEveryEntryPointWithoutError()
     {
         EngineHost.Printed.Clear();
         new GameObject("CheckList").AddComponent<CheckList>();
@@ -207,7 +207,7 @@ public class ServicesTests : GameTest, IDisposable
     }
 
     [Fact]
-    public void Job9_DiscountComesFromTheServerData()
+    public void DiscountComesFromTheServerData()
     {
         Assert.True(ServerDataHandler.Instance.CommonData.Discount.isAvailable);
         ToMenu();
@@ -223,7 +223,7 @@ public class ServicesTests : GameTest, IDisposable
     }
 
     [Fact]
-    public void Job10_PlayerDataIsSavedAndReadBackOnTheNextStart()
+    public void PlayerDataIsSavedAndReadBackOnTheNextStart()
     {
         PlayerDataManager.inter.gold = 1234;
         PlayerDataManager.inter.winCount = 7;
